@@ -106,9 +106,6 @@ public class MegamanBasics : MonoBehaviour
     {
         Megaman = Megaman1;
         canUnfreeze = false;
-        // canUnfreeze stays false until the warp-in finishes, so Update ignores all input and
-        // physics until then.
-        StartCoroutine("Appear");
         if (player == 1)
         {
             // The players spawn mirrored at x = -40 and x = 40. Appear then drops them 22 units,
@@ -119,7 +116,9 @@ public class MegamanBasics : MonoBehaviour
         {
             transform.position = new Vector2(40f, 15.5f);
         }
-       
+        // canUnfreeze stays false until the warp-in finishes, so Update ignores all input and
+        // physics until then.
+        StartCoroutine("Appear");
        
     }
 
