@@ -1,0 +1,46 @@
+using System;
+using UnityEngine;
+using Xunit;
+
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+/// <summary>
+/// A new arena as the example runs it, with the scripts' statics as a new match has them. Each test
+/// fails if a script threw.
+/// </summary>
+public abstract class Match : IDisposable
+{
+    protected Match()
+    {
+        (MegamanBasics.health1, MegamanBasics.health2, MegamanBasics.death) = (28, 28, 0);
+        (MegamanBasics.weaponChoice1, MegamanBasics.weaponChoice2) = (1, 1);
+        (MegamanBasics.bulletsOnScreen1, MegamanBasics.bulletsOnScreen2) = (0, 0);
+        MegamanBasics.powerLeft1 = new[] { 28, 28, 28, 28, 28, 28, 28, 28 };
+        MegamanBasics.powerLeft2 = new[] { 28, 28, 28, 28, 28, 28, 28, 28 };
+        Host.Register(0, ArenaScene.Build);
+        Host.Start(0);
+    }
+
+    public void Dispose() => Assert.Empty(Host.Errors);
+
+    protected static MegamanBasics P1 => Player(1);
+    protected static MegamanBasics P2 => Player(2);
+    protected static MegamanBasics Player(int p) => GameObject.Find("Megaman" + p).GetComponent<MegamanBasics>();
+    protected static Transform Find(string name) => GameObject.Find(name).transform;
+
+    protected static void Run(int frames)
+    {
+        for (int i = 0; i < frames; i++) Host.Step();
+    }
+
+    /// <summary>Holds the keys together for the given frames, then lets go.</summary>
+    protected static void Hold(int frames, params KeyCode[] keys)
+    {
+        foreach (KeyCode key in keys) Host.Press(key);
+        Run(frames);
+        foreach (KeyCode key in keys) Host.Release(key);
+    }
+
+    /// <summary>Both players warped in, landed and in control.</summary>
+    protected static void Ready() => Run(60);
+}
