@@ -90,14 +90,14 @@ public class BombP : MonoBehaviour
     // Update is called once per frame
     void Update()
     {
-        if(gameObject.tag=="BombP1"){
+        if(gameObject.tag=="BombP1" && GetComponent<SpriteRenderer>().enabled){
             if(transform.position.y>13 || transform.position.y<-13 || transform.position.x<-51.5f || transform.position.x>51.5f || MegamanBasics.weaponChoice1!=6){
                 // Every removal path decrements the counter exactly once. These are this check and
                 // the one in Bounce.
                 MegamanBasics.bulletsOnScreen1--;
                 Destroy(gameObject);}
         }
-        if(gameObject.tag=="BombP2"){
+        if(gameObject.tag=="BombP2" && GetComponent<SpriteRenderer>().enabled){
             if(transform.position.y>13 || transform.position.y<-13|| transform.position.x<-51.5f || transform.position.x>51.5f || MegamanBasics.weaponChoice2!=6){
                 MegamanBasics.bulletsOnScreen2--;
                 Destroy(gameObject);}
