@@ -58,7 +58,7 @@ public static class ArenaScene
             (burst.DeathE, burst.DeathF, burst.DeathG, burst.DeathH) = (spokes[4], spokes[5], spokes[6], spokes[7]);
         });
         GameObject buster = Prefab("Buster", 0.5f, 0.5f, o => o.AddComponent<Buster>(), solid: true);
-        GameObject cut = Prefab("Cut", 0.8f, 0.8f, o => o.AddComponent<Cut>());
+        GameObject cut = Prefab("Cut", 0.8f, 0.8f, o => o.AddComponent<Cut>(), solid: true);
         GameObject ice = Prefab("Ice", 0.6f, 0.6f, o => o.AddComponent<Ice>());
         GameObject fire = Prefab("Fire", 0.8f, 0.8f, o => o.AddComponent<Fire>());
         GameObject fireWheel = Prefab("FireWheel", 2.5f, 2.5f, o => o.AddComponent<FireWheel>());

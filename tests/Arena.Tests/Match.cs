@@ -1,4 +1,5 @@
 using System;
+using System.Linq;
 using UnityEngine;
 using Xunit;
 
@@ -39,6 +40,27 @@ public abstract class Match : IDisposable
         foreach (KeyCode key in keys) Host.Press(key);
         Run(frames);
         foreach (KeyCode key in keys) Host.Release(key);
+    }
+
+    protected static readonly KeyCode[] SwitchKey = { default, KeyCode.End, KeyCode.Q };
+    protected static readonly KeyCode[] FireKey = { default, KeyCode.RightControl, KeyCode.G };
+    protected static int Weapon(int p) => p == 1 ? MegamanBasics.weaponChoice1 : MegamanBasics.weaponChoice2;
+    protected static int Shots(int p) => p == 1 ? MegamanBasics.bulletsOnScreen1 : MegamanBasics.bulletsOnScreen2;
+    protected static int[] Energy(int p) => p == 1 ? MegamanBasics.powerLeft1 : MegamanBasics.powerLeft2;
+    protected static void Fire(int p) => Hold(1, FireKey[p]);
+
+    /// <summary>Switches player p's weapon until it is the given one.</summary>
+    protected static void Select(int p, int weapon)
+    {
+        for (int i = 0; i < 8 && Weapon(p) != weapon; i++) Hold(1, SwitchKey[p]);
+        Assert.Equal(weapon, Weapon(p));
+    }
+
+    /// <summary>The names of the children of the named object.</summary>
+    protected static string[] Under(string name)
+    {
+        Transform holder = Find(name);
+        return Enumerable.Range(0, holder.childCount).Select(i => holder.GetChild(i).name).ToArray();
     }
 
     /// <summary>Both players warped in, landed and in control.</summary>
