@@ -282,7 +282,7 @@ public class MegamanBasics : MonoBehaviour
                     // remains visible.
                     for (int x = 0; x < 7; x++)
                     {
-                        GameObject.Destroy(transform.GetChild(0).gameObject);
+                        GameObject.Destroy(transform.GetChild(x).gameObject);
                         
                     }
                     Instantiate(Death, transform.position, new Quaternion(0, 0, 0, 0), transform);
