@@ -10,11 +10,13 @@ public static class ArenaScene
 {
     public static void Build()
     {
-        // The level: a floor under both spawn points, walls at the sides and a ceiling piece in the middle.
-        Box(Make("Floor", "Ground", 0, -8.5f), 104, 2);
+        // The level: a floor under each spawn point with a pit between them (x -3..3) to fall into, walls
+        // at the sides and a ceiling piece over the middle.
+        Box(Make("Floor1", "Ground", -27.5f, -8.5f), 49, 2);
+        Box(Make("Floor2", "Ground", 27.5f, -8.5f), 49, 2);
         Box(Make("Left Wall", "LWall", -50.5f, 0), 1, 30);
         Box(Make("Right Wall", "RWall", 50.5f, 0), 1, 30);
-        Box(Make("Ceiling", "DWall", 0, -3), 8, 1);
+        Box(Make("Ceiling", "DWall", 0, -3), 16, 1);
         // Each side has an upper platform (top at y -1.5) reached by a ladder; the platform is that
         // player's Ground, switched off while the player climbs through it. The ladder top is touched by a
         // player standing on the platform at the ladder, and the ladder bottom by one on the floor there.

@@ -54,7 +54,7 @@ public class MovementTests : Match
         Assert.True(P1.grounded);
         Assert.InRange(P1.transform.position.y, -6.6f, -6.5f);
 
-        P1.transform.position = new Vector3(-2, -6.5f);
+        P1.transform.position = new Vector3(-6, -6.5f);
         Run(2);
         Host.Press(KeyCode.Space);
         bool ceiling = false;
