@@ -116,6 +116,7 @@ public class MegamanBasics : MonoBehaviour
         {
             transform.position = new Vector2(40f, 15.5f);
         }
+       
         // canUnfreeze stays false until the warp-in finishes, so Update ignores all input and
         // physics until then.
         StartCoroutine("Appear");
