@@ -125,11 +125,7 @@ namespace UnityEngine
         }
 
         /// <summary>Takes an object out of the scene to serve as a prefab.</summary>
-        public static void MakePrefab(GameObject gameObject)
-        {
-            roots.Remove(gameObject.transform);
-            gameObject.prefab = true;
-        }
+        public static void MakePrefab(GameObject gameObject) => roots.Remove(gameObject.transform);
 
         public static void Press(KeyCode key) => held.TryAdd(key, Frame + 1);
         public static void Release(KeyCode key) => held.Remove(key);

@@ -52,7 +52,6 @@ namespace UnityEngine
     public class GameObject : Object
     {
         internal readonly List<Component> components = new List<Component>();
-        internal bool prefab;
         public bool activeSelf { get; internal set; } = true;
         public string tag = "Untagged";
         public int layer;
