@@ -91,6 +91,12 @@ public class MovementTests : Match
         Run(5);
         Assert.True(P1.bottom && P1.grounded && !P1.climbingN);
         Assert.InRange(P1.transform.position.y, -6.6f, -6.5f);
+
+        Hold(20, KeyCode.UpArrow);
+        Hold(1, KeyCode.Space);
+        Assert.False(P1.climbingN);
+        Run(30);
+        Assert.True(P1.grounded);
     }
 
     [Fact]
