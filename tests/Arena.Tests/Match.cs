@@ -13,12 +13,9 @@ public abstract class Match : IDisposable
 {
     protected Match()
     {
-        (MegamanBasics.health1, MegamanBasics.health2, MegamanBasics.death) = (28, 28, 0);
-        (MegamanBasics.weaponChoice1, MegamanBasics.weaponChoice2) = (1, 1);
-        (MegamanBasics.bulletsOnScreen1, MegamanBasics.bulletsOnScreen2) = (0, 0);
-        MegamanBasics.powerLeft1 = new[] { 28, 28, 28, 28, 28, 28, 28, 28 };
-        MegamanBasics.powerLeft2 = new[] { 28, 28, 28, 28, 28, 28, 28, 28 };
         Host.Register(0, ArenaScene.Build);
+        // The statics are reset as the Restart button does it; Host.Start then builds the arena afresh.
+        new GameObject().AddComponent<UI>().LoadScene(0);
         Host.Start(0);
     }
 
