@@ -29,15 +29,18 @@ public class Elec : MonoBehaviour
     {
         transform.Translate(Vector2.right*speed);
         // Once the beam has hit a block its sprite is hidden. Bounds and weapon checks stop then,
-        // so the fragments can finish.
+        // so the fragments can finish. A counted beam removed here while it still has children is
+        // uncounted here; one with none is uncounted below.
         if(tag=="Elec1"&& GetComponent<SpriteRenderer>().enabled){
             if(transform.position.y>13 || transform.position.y<-13 || transform.position.x<-51.5f 
                 || transform.position.x>51.5f || MegamanBasics.weaponChoice1 != 8){
+                if(name=="Elec(Clone)" && transform.childCount > 0){ MegamanBasics.bulletsOnScreen1--;}
                 Destroy(gameObject);}
         }
         if(tag=="Elec2"&& GetComponent<SpriteRenderer>().enabled){
             if(transform.position.y>13 || transform.position.y<-13|| transform.position.x<-51.5f 
                 || transform.position.x>51.5f || MegamanBasics.weaponChoice2 != 8){
+                if(name=="Elec(Clone)" && transform.childCount > 0){ MegamanBasics.bulletsOnScreen2--;}
                 Destroy(gameObject);}
         }
         // An Elec(Clone) with no children uncounts itself and is destroyed, so this relies on the

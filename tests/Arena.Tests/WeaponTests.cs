@@ -251,16 +251,20 @@ public class WeaponTests : Match
     [InlineData(2, "leaves")]
     [InlineData(4, "leaves")]
     [InlineData(7, "leaves")]
+    [InlineData(8, "leaves")]
     [InlineData(1, "switch")]
     [InlineData(2, "switch")]
     [InlineData(4, "switch")]
     [InlineData(6, "switch")]
     [InlineData(7, "switch")]
+    [InlineData(8, "switch")]
     [InlineData(6, "switch while exploding")]
     public void Shots_AreRemovedAndUncountedOnLeavingTheArenaOrASwitch(int weapon, string way)
     {
         Ready();
         Select(1, weapon);
+        // An Elec beam outlasts the fire pose only while its Up beam holds a broken block's fragments.
+        if (weapon == 8) Find("Breakable Block1").position = new Vector3(-34, -2);
         if (way == "leaves") Hold(1, KeyCode.LeftArrow);
         Fire(1);
         Run(1);
