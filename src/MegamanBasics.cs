@@ -613,9 +613,9 @@ public class MegamanBasics : MonoBehaviour
                         StartCoroutine("Shoot");
                         shooting = true;
                         Instantiate(Fire, new Vector3(transform.position.x - (transform.rotation.y * transform.rotation.y * 2.0f - 1.0f) * 1.9f, transform.position.y + .3f), new Quaternion(0, 0, 0, 0), Container.transform);
-                        // The extra effect is parented to MegamanPos with its world position kept,
-                        // so it follows the player.
-                        Instantiate(FireWheel, MegamanPos.transform, true);
+                        // The extra effect is parented to MegamanPos at the prefab's local
+                        // position, so it sits on the player and follows him.
+                        Instantiate(FireWheel, MegamanPos.transform);
                     }
                     if (weaponChoice1 == 8 && Megaman.GetInteger("Shooting") < 20 && bulletsOnScreen1 < 3 && powerLeft1[7] > 0)
                     {
@@ -931,7 +931,7 @@ public class MegamanBasics : MonoBehaviour
                         StartCoroutine("Shoot");
                         shooting = true;
                         Instantiate(Fire, new Vector3(transform.position.x - (transform.rotation.y * transform.rotation.y * 2.0f - 1.0f) * 1.9f, transform.position.y + .3f), new Quaternion(0, 0, 0, 0), Container.transform);
-                        Instantiate(FireWheel, MegamanPos.transform, true);
+                        Instantiate(FireWheel, MegamanPos.transform);
                     }
                     if (weaponChoice2 == 8 && Megaman.GetInteger("Shooting") < 20 && bulletsOnScreen2 < 3 && powerLeft2[7] > 0)
                     {

@@ -195,6 +195,7 @@ public class WeaponTests : Match
         Assert.Equal((27, 1), (Energy(1)[6], Shots(1)));
         Assert.Equal(new[] { "Fire(Clone)" }, Under("Container1"));
         Assert.Equal(new[] { "FireWheel(Clone)" }, Under("MegamanPos1"));
+        Assert.Equal(P1.transform.position.ToString(), Find("FireWheel(Clone)").position.ToString());
         Run(89);
         Assert.Single(Under("MegamanPos1"));
         Run(1);
