@@ -73,8 +73,8 @@ public class Magnet : MonoBehaviour {
 			GetComponent<SpriteRenderer> ().enabled = false;
 		} else
 			GetComponent<SpriteRenderer> ().enabled = true;
-		// The beam is removed at |x| > 40, a tighter bound than the ice shot's.
-		if (transform.position.x > 40 || transform.position.x < -40 || transform.position.y > 13 || transform.position.y < -13) {
+		// The beam is removed at |x| > 51.5, the bound the other shots use.
+		if (transform.position.x > 51.5f || transform.position.x < -51.5f || transform.position.y > 13 || transform.position.y < -13) {
 			Destroy (this.gameObject);
 		}
 	}

@@ -579,9 +579,9 @@ public class MegamanBasics : MonoBehaviour
                         shooting = true;
                         Instantiate(Ice, new Vector3(transform.position.x - (transform.rotation.y * transform.rotation.y * 2.0f - 1.0f) * 1.9f, transform.position.y + .3f), new Quaternion(0, 0, 0, 0), Container.transform);
                     }
-                    // Weapon 5 has no energy or projectile-cap check here, and it subtracts 2 per
-                    // shot.
-                    if (weaponChoice1 == 5 && Megaman.GetInteger("Shooting") < 25)
+                    // Weapon 5 has no projectile-cap check here. Like weapon 6 it subtracts 2 per
+                    // shot, so at least 2 must be left.
+                    if (weaponChoice1 == 5 && Megaman.GetInteger("Shooting") < 25 && powerLeft1[4] > 1)
                     {
                         powerLeft1[4] = powerLeft1[4] - 2;
                         Megaman.SetBool("Throw/Shoot", true);
@@ -899,7 +899,7 @@ public class MegamanBasics : MonoBehaviour
                         shooting = true;
                         Instantiate(Ice, new Vector3(transform.position.x - (transform.rotation.y * transform.rotation.y * 2.0f - 1.0f) * 1.9f, transform.position.y + .3f), new Quaternion(0, 0, 0, 0), Container.transform);
                     }
-                    if (weaponChoice2 == 5 && Megaman.GetInteger("Shooting") < 25)
+                    if (weaponChoice2 == 5 && Megaman.GetInteger("Shooting") < 25 && powerLeft2[4] > 1)
                     {
                         powerLeft2[4] = powerLeft2[4] - 2;
                         Megaman.SetBool("Throw/Shoot", true);

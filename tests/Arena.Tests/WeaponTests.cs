@@ -165,6 +165,22 @@ public class WeaponTests : Match
     }
 
     [Fact]
+    public void Magnet_NeedsTwoEnergy_AndStaysOutUpToTheArenasEdge()
+    {
+        Ready();
+        Hold(2, KeyCode.D);
+        Select(2, 5);
+        Energy(2)[4] = 1;
+        Fire(2);
+        Assert.Empty(Under("Container2"));
+        Energy(2)[4] = 2;
+        Fire(2);
+        Run(2);
+        Assert.Equal(0, Energy(2)[4]);
+        Assert.Equal(41.9f, Find("Magnet(Clone)").position.x, 3);
+    }
+
+    [Fact]
     public void Bomb_BouncesInThreeArcsLandsAndExplodes()
     {
         Ready();
