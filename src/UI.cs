@@ -34,8 +34,8 @@ public class UI : MonoBehaviour
                 GetComponent<RectTransform>().localPosition = new Vector2(GetComponent<RectTransform>().localPosition.x, 133.5f);
             }
 
-            // At zero the formula would still give 28, so the height is forced to 0.
-            if (MegamanBasics.health1 == 0)
+            // At zero or below the formula would still give a height (28 at zero), so it is forced to 0.
+            if (MegamanBasics.health1 <= 0)
             {
                 GetComponent<RectTransform>().sizeDelta = new Vector2(GetComponent<RectTransform>().sizeDelta.x, 0);
             }
@@ -55,7 +55,7 @@ public class UI : MonoBehaviour
                 GetComponent<RectTransform>().localPosition = new Vector2(GetComponent<RectTransform>().localPosition.x, 133.5f);
             }
 
-            if (MegamanBasics.health2 == 0)
+            if (MegamanBasics.health2 <= 0)
             {
                 GetComponent<RectTransform>().sizeDelta = new Vector2(GetComponent<RectTransform>().sizeDelta.x, 0);
             }

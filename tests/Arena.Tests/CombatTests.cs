@@ -202,6 +202,9 @@ public class CombatTests : Match
         Assert.Equal((163f, 128.5f), (Bar("Weapon1").sizeDelta.y, Bar("Weapon1").localPosition.y));
         Assert.Equal(("CM", true, true), (Image("WeaponBar1").sprite.name, Image("Weapon1 Dark").enabled, Image("Weapon1").enabled));
         Assert.Equal((false, false, false), (Image("WeaponBar2").enabled, Image("Weapon2 Dark").enabled, Image("Weapon2").enabled));
+        MegamanBasics.health2 = -2;
+        Run(1);
+        Assert.Equal(0f, Bar("Health2").sizeDelta.y);
     }
 
     [Theory]
