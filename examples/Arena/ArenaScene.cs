@@ -68,6 +68,9 @@ public static class ArenaScene
         GameObject throwBlock = Prefab("ThrowBlock", 1.5f, 1.5f, o => o.AddComponent<ThrowBlock>().RockFragments = rockFragments);
         GameObject throwBlockS = Prefab("ThrowBlockS", 0, 0, o => o.AddComponent<ThrowBlockS>());
         GameObject magnet = Prefab("Magnet", 1, 0.5f, o => o.tag = "Magnet", solid: true);
+        // The Magnet and the markers are scaled 64, so the scripts' small local offsets under them (a
+        // chained segment, the held block) come to a size; their boxes stay as given.
+        magnet.transform.localScale = new Vector3(64, 64, 1);
         magnet.AddComponent<Magnet>().MagnetB = magnetB;
 
         // The players, each with its container, markers and camera.
@@ -102,6 +105,7 @@ public static class ArenaScene
             (megaman.Megaman5, megaman.Megaman6, megaman.Megaman7) = (sprites[4], sprites[5], sprites[6]);
             megaman.Container = Make("Container" + p, "Untagged", 0, 0, containers);
             megaman.MegamanPos = Make("MegamanPos" + p, "Untagged", x, 15.5f);
+            megaman.MegamanPos.transform.localScale = new Vector3(64, 64, 1);
             megaman.MegamanPos.AddComponent<MegamanPos>().Megaman = player;
             Make("Player Indicator" + p, "Untagged", x, 17.5f).AddComponent<MegamanPos>().Megaman = player;
             Make("Camera" + p, "Untagged", x, 0).AddComponent<CameraMovement>().Megaman = player;

@@ -123,15 +123,21 @@ namespace UnityEngine
         Quaternion localRotation = Quaternion.identity;
 
         public Vector3 localPosition { get => local; set => local = value; }
+        public Vector3 localScale { get; set; } = new Vector3(1, 1, 1);
+        Vector3 WorldScale => parent is null ? localScale : Times(parent.WorldScale, localScale);
         public int childCount => children.Count;
         public Transform GetChild(int index) => children[index];
         public Transform FindChild(string name) => children.FirstOrDefault(c => c.name == name);
 
+        /// <summary>The parent's world scale applies to the local position axis by axis, before the parent's rotation.</summary>
         public Vector3 position
         {
-            get => parent is null ? local : parent.position + parent.rotation * local;
-            set => local = parent is null ? value : parent.rotation.Inverse * (value - parent.position);
+            get => parent is null ? local : parent.position + parent.rotation * Times(parent.WorldScale, local);
+            set => local = parent is null ? value : Times(parent.rotation.Inverse * (value - parent.position), Inverse(parent.WorldScale));
         }
+
+        static Vector3 Times(Vector3 a, Vector3 b) => new Vector3(a.x * b.x, a.y * b.y, a.z * b.z);
+        static Vector3 Inverse(Vector3 v) => new Vector3(1 / v.x, 1 / v.y, 1 / v.z);
 
         public Quaternion rotation
         {

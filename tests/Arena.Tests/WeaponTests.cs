@@ -94,6 +94,7 @@ public class WeaponTests : Match
         Run(1);
         Assert.True(block == null && P1.Megaman.GetBool("Carry"));
         Assert.Equal(new[] { "ThrowBlockS(Clone)" }, Under("MegamanPos1"));
+        Assert.Equal("(0.64, 1.79)", (Find("ThrowBlockS(Clone)").position - P1.transform.position).ToString());
         Run(30);
         Fire(1);
         Assert.Empty(Under("MegamanPos1"));
@@ -149,13 +150,15 @@ public class WeaponTests : Match
         Assert.Equal(10, Magnet.magnetBeams2);
         Transform beam = Find("Container2").GetChild(0);
         int segments = 1;
-        for (Transform t = beam; t.childCount > 0; t = t.GetChild(0)) segments++;
+        Transform last = beam;
+        for (; last.childCount > 0; last = last.GetChild(0)) segments++;
         Assert.Equal(10, segments);
+        Assert.InRange(beam.position.x - last.position.x, 8.9f, 9.1f);
         Assert.Equal(P2.transform.position.y, beam.position.y);
         Assert.True(beam.position.y > -5);
-        Hold(6, KeyCode.A);
+        Hold(18, KeyCode.A);
         Run(20);
-        Assert.True(P2.grounded && P2.MagnetB.tag == "Magnet");
+        Assert.True(P2.grounded && P2.MagnetB.tag == "Magnet" && P2.MagnetB != beam.gameObject);
         Assert.True(P2.transform.position.y > -5.5f);
         Run(180);
         Assert.True(P2.grounded);
