@@ -86,7 +86,8 @@ public static class Program
         }
     }
 
-    static string Icon(Image icon) => icon.enabled ? icon.sprite.name : "none";
+    /// <summary>A freshly loaded arena has the icon enabled with no sprite until UI.Update has run: that shows as none.</summary>
+    static string Icon(Image icon) => icon.enabled && icon.sprite != null ? icon.sprite.name : "none";
 
     static float Height(string name) => ((RectTransform)GameObject.Find(name).transform).sizeDelta.y;
 }
