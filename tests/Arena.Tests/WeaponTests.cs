@@ -60,6 +60,16 @@ public class WeaponTests : Match
     }
 
     [Fact]
+    public void Buster_HittingTheOpponentAtTheWall_IsCountedDownOnce()
+    {
+        Ready();
+        Hold(90, KeyCode.D);
+        Fire(1);
+        while (Find("Container1").childCount > 0 && Host.Frame < 400) Run(1);
+        Assert.Equal((26, 0), (MegamanBasics.health2, Shots(1)));
+    }
+
+    [Fact]
     public void Cut_ArcsOutComesBackAndIsCaughtByItsThrower()
     {
         Ready();
