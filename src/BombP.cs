@@ -93,13 +93,16 @@ public class BombP : MonoBehaviour
         if(gameObject.tag=="BombP1" && GetComponent<SpriteRenderer>().enabled){
             if(transform.position.y>13 || transform.position.y<-13 || transform.position.x<-51.5f || transform.position.x>51.5f || MegamanBasics.weaponChoice1!=6){
                 // Every removal path decrements the counter exactly once. These are this check and
-                // the one in Bounce.
+                // the one in Bounce, which is stopped here so it cannot count the bomb again in this
+                // frame.
                 MegamanBasics.bulletsOnScreen1--;
+                StopAllCoroutines();
                 Destroy(gameObject);}
         }
         if(gameObject.tag=="BombP2" && GetComponent<SpriteRenderer>().enabled){
             if(transform.position.y>13 || transform.position.y<-13|| transform.position.x<-51.5f || transform.position.x>51.5f || MegamanBasics.weaponChoice2!=6){
                 MegamanBasics.bulletsOnScreen2--;
+                StopAllCoroutines();
                 Destroy(gameObject);}
         }
     }

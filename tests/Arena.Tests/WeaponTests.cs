@@ -289,6 +289,7 @@ public class WeaponTests : Match
     [InlineData(7, "switch")]
     [InlineData(8, "switch")]
     [InlineData(6, "switch while exploding")]
+    [InlineData(6, "switch as it explodes")]
     public void Shots_AreRemovedAndUncountedOnLeavingTheArenaOrASwitch(int weapon, string way)
     {
         Ready();
@@ -302,8 +303,8 @@ public class WeaponTests : Match
         if (way == "leaves") Run(60);
         else
         {
-            Run(way == "switch" ? 35 : 190);
-            Assert.Equal(way == "switch", Find("Container1").GetChild(0).GetComponent<SpriteRenderer>().enabled);
+            Run(way == "switch" ? 35 : way == "switch as it explodes" ? 174 : 190);
+            Assert.Equal(way != "switch while exploding", Find("Container1").GetChild(0).GetComponent<SpriteRenderer>().enabled);
             Hold(1, KeyCode.End);
         }
         Run(1);
