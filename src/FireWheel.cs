@@ -23,7 +23,7 @@ public class FireWheel : MonoBehaviour
         if(tag=="Fire1"&&MegamanBasics.weaponChoice1!=7){
             DestroyImmediate(gameObject);
         }
-        if(tag=="Fire2"&&MegamanBasics.weaponChoice2!=7){
+        else if(tag=="Fire2"&&MegamanBasics.weaponChoice2!=7){
             DestroyImmediate(gameObject);
         }
     }
