@@ -3,7 +3,7 @@ using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
 
-/// <summary>Jobs 14 to 17: damage, death and the end screen, Restart and Quit, the HUD.</summary>
+/// <summary>Damage, death and the end screen, Restart and Quit, the HUD.</summary>
 public class CombatTests : Match
 {
     [Fact]

@@ -1,7 +1,7 @@
 using UnityEngine;
 using Xunit;
 
-/// <summary>Jobs 1 to 4 and 18: match start, run, jump and fall, climb, cameras and markers.</summary>
+/// <summary>Match start, run, jump and fall, climb, cameras and markers.</summary>
 public class MovementTests : Match
 {
     [Fact]

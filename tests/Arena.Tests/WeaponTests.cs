@@ -2,7 +2,7 @@ using System.Linq;
 using UnityEngine;
 using Xunit;
 
-/// <summary>Jobs 5 to 13: switching and the eight weapons, and the caps, energy and counts they rest on.</summary>
+/// <summary>Switching and the eight weapons, and the caps, energy and counts they rest on.</summary>
 public class WeaponTests : Match
 {
     [Fact]
