@@ -31,18 +31,7 @@ namespace UnityEngine
             return copy as T;
         }
 
-        public static T Instantiate<T>(T original, Transform parent) where T : Object => Instantiate(original, parent, false);
-
-        public static T Instantiate<T>(T original, Transform parent, bool instantiateInWorldSpace) where T : Object
-        {
-            GameObject source = original as GameObject, copy = Host.Copy(source, parent);
-            if (instantiateInWorldSpace)
-            {
-                copy.transform.position = source.transform.position;
-                copy.transform.rotation = source.transform.rotation;
-            }
-            return copy as T;
-        }
+        public static T Instantiate<T>(T original, Transform parent) where T : Object => Host.Copy(original as GameObject, parent) as T;
 
         public static void Destroy(Object obj) => Destroy(obj, 0);
         public static void Destroy(Object obj, float t) => Host.DestroyLater((GameObject)obj, t);
