@@ -47,8 +47,8 @@ public class MegamanBasics : MonoBehaviour
     public bool canMove;
     public bool canJump;
     /// <summary>
-    /// Projectile caps per player. Spawned projectiles are presumably expected to change these
-    /// counts; this class only reads them.
+    /// Projectiles on screen per player, checked against each weapon's cap. The spawned projectiles
+    /// count themselves in and out; this class only reads them.
     /// </summary>
     public static int bulletsOnScreen1 = 0;
     public static int bulletsOnScreen2 = 0;
