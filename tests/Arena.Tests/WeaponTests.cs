@@ -303,6 +303,7 @@ public class WeaponTests : Match
         if (way == "leaves") Run(60);
         else
         {
+            // The switch lands while the shot flies (35), in the frame the bomb explodes (174) or while its explosion shows (190).
             Run(way == "switch" ? 35 : way == "switch as it explodes" ? 174 : 190);
             Assert.Equal(way != "switch while exploding", Find("Container1").GetChild(0).GetComponent<SpriteRenderer>().enabled);
             Hold(1, KeyCode.End);
